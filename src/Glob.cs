@@ -15,7 +15,7 @@ public class Glob : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-       
+        RequestInterstitial();
     }
 
     // Update is called once per frame
@@ -91,7 +91,7 @@ public class Glob : MonoBehaviour
         Debug.Log("HandleInterstitialLeftApplication event received with message: ");
     }
     /// <summary>
-    /// Shows nothing if the ad has not loaded; throws if RequestInterstitial has never run.
+    /// Shows nothing if the ad has not loaded; Start requests the first one.
     /// </summary>
     public static void ShowInter()
     {
