@@ -109,19 +109,21 @@ public class RoundTests
     }
 
     [Fact]
-    public void WithTwoCardsEachWinShowsAndTheRoundEndsWhenBothHaveWon()
+    public void WithFourCardsEachWinShowsAndTheRoundEndsWhenAllHaveWon()
     {
-        using var game = Round(2);
+        using var game = Round(4);
         int coins = Pref("CoinPrefs");
-        for (int cell = 0; cell < 5; cell++) game.Daub(1, cell);
-        game.Wait(1);
-        Assert.Equal((true, false, false), (Shown("WinCan1"), Shown("WinCan2"), Manager.IsStop));
-        for (int cell = 5; cell < 10; cell++) game.Daub(2, cell);
-        game.Wait(1);
-        Assert.True(Shown("WinCan2"));
+        int[] firstCell = { 0, 5, 15, 20 };
+        for (int card = 1; card <= 4; card++)
+        {
+            for (int cell = firstCell[card - 1]; cell < firstCell[card - 1] + 5; cell++) game.Daub(card, cell);
+            game.Wait(1);
+            for (int k = 1; k <= 4; k++) Assert.Equal(k <= card, Shown("WinCan" + k));
+            Assert.Equal(card == 4, Manager.IsStop);
+        }
         game.Wait(2);
         Assert.True(Shown("LoseCan"));
-        Assert.Equal((coins + Manager.singlecoin + 40, 2), (Pref("CoinPrefs"), Pref("TotalBingo")));
+        Assert.Equal((coins + Manager.singlecoin + 80, 4, 5 + 12), (Pref("CoinPrefs"), Pref("TotalBingo"), Pref("LifeforPower")));
     }
 
     [Fact]

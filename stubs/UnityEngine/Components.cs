@@ -26,14 +26,12 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        readonly HashSet<string> triggers = new HashSet<string>();
 
         public void SetBool(string name, bool value) => bools[name] = value;
         public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
-        public void SetTrigger(string name) => triggers.Add(name);
 
-        /// <summary>Whether SetTrigger was called with that name (for the start and the tests).</summary>
-        public bool WasTriggered(string name) => triggers.Contains(name);
+        /// <summary>A trigger only starts an animation, and none is played.</summary>
+        public void SetTrigger(string name) { }
     }
 
     public class Canvas : Behaviour { }

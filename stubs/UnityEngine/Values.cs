@@ -9,7 +9,6 @@ namespace UnityEngine
 
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-        public override string ToString() => $"({x}, {y})";
     }
 
     public struct Vector3
@@ -17,7 +16,6 @@ namespace UnityEngine
         public float x, y, z;
 
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0) { }
 
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 one => new Vector3(1, 1, 1);
@@ -32,8 +30,6 @@ namespace UnityEngine
             t = t < 0 ? 0 : t > 1 ? 1 : t;
             return a + (b - a) * t;
         }
-
-        public override string ToString() => $"({x}, {y}, {z})";
     }
 
     /// <summary>Only the z rotation, the one a 2D screen has.</summary>
