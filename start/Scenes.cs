@@ -353,8 +353,6 @@ public static class Scenes
     static void Round(int n)
     {
         Sound();
-        var store = Store();
-        var setting = Settings();
         var manager = Obj("SceneManagerCard1");
         var game = manager.AddComponent<MainGameCard1Script>();
         game.Card1 = true;
@@ -363,7 +361,6 @@ public static class Scenes
         game.Card4 = n >= 4;
         game.AS = manager.AddComponent<AudioSource>();
         game.AS1 = manager.AddComponent<AudioSource>();
-        game.HelpCan = setting.HelpCan;
         var patterns = new[] { game.ptr1, game.ptr2, game.ptr3, game.ptr4, game.ptr5, game.ptr6, game.ptr7, game.ptr8, game.ptr9, game.ptr10,
             game.ptr11, game.ptr12, game.ptr13, game.ptr14, game.ptr15, game.ptr16, game.ptr17, game.ptr18, game.ptr19, game.ptr20 };
         for (int i = 0; i < patterns.Length; i++) patterns[i].AddRange(Patterns[i]);
@@ -446,6 +443,9 @@ public static class Scenes
         Picture("SeekHalf1", game.seekbarobj);
         Picture("SeekHalf2", game.seekbarobj);
         Label("SeekNoPower", game.seekbarobj, "+").gameObject.SetActive(false);
+        // built last, so the store and settings dialogs are drawn over the round's canvases
+        Store();
+        game.HelpCan = Settings().HelpCan;
     }
 
     static void Cards(MainGameCard1Script game, int n)

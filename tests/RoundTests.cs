@@ -62,11 +62,15 @@ public class RoundTests
         using var game = Round(1);
         game.Click("Card1Bingo");
         Assert.True(Shown("Bedstorycan1"));
+        Assert.Equal("Card1Cell0 is covered by Bedstorycan1", Engine.Click("Card1Cell0"));
+        Assert.Equal("Card1Bingo is covered by Bedstorycan1", Engine.Click("Card1Bingo"));
         game.Wait(5.5f);
         Assert.True(Shown("Bedstorycan1"));
         game.Wait(0.6f);
         Assert.False(Shown("Bedstorycan1"));
         Assert.False(Manager.isbedstory);
+        game.Click("Card1Bingo");
+        Assert.True(Shown("Bedstorycan1"));
     }
 
     [Fact]
@@ -119,6 +123,8 @@ public class RoundTests
             for (int cell = firstCell[card - 1]; cell < firstCell[card - 1] + 5; cell++) game.Daub(card, cell);
             game.Wait(1);
             for (int k = 1; k <= 4; k++) Assert.Equal(k <= card, Shown("WinCan" + k));
+            string cellAfter = "Card" + card + "Cell" + (firstCell[card - 1] + 5) % 25;
+            Assert.Equal(cellAfter + " is covered by WinCan" + card, Engine.Click(cellAfter));
             Assert.Equal(card == 4, Manager.IsStop);
         }
         game.Wait(2);

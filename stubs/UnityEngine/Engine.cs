@@ -95,8 +95,27 @@ namespace UnityEngine
             if (target == null) return "no active button " + name;
             var button = target.GetComponent<Button>();
             if (!button.interactable) return name + " is not interactable";
+            var cover = CoveredBy(target);
+            if (cover != null) return name + " is covered by " + cover.name;
             EventSystem.current.SetSelectedGameObject(target);
             Call(() => button.onClick.Invoke());
+            return null;
+        }
+
+        /// <summary>
+        /// The active canvas drawn over g, which takes the clicks aimed at it: a canvas covers its
+        /// earlier siblings with their children, and a top-level one the top-level objects created
+        /// before it.
+        /// </summary>
+        static GameObject CoveredBy(GameObject g)
+        {
+            for (var t = g.transform; t != null; t = t.parent)
+            {
+                var siblings = t.parent != null ? t.parent.children.Select(c => c.gameObject) : Objects.Where(o => o.transform.parent == null);
+                var cover = siblings.SkipWhile(o => o != t.gameObject).Skip(1)
+                    .FirstOrDefault(o => o.activeInHierarchy && o.GetComponent<Canvas>() != null);
+                if (cover != null) return cover;
+            }
             return null;
         }
 
