@@ -23,6 +23,7 @@ public class CardSelectScript : MonoBehaviour
     public Text totalpowertxt;
     public GameObject TopCardPointObj;
     public GameObject MorePowerBtn;
+    private bool isloading = false;
     void Start()
     {
         CardUnlock();
@@ -53,6 +54,11 @@ public class CardSelectScript : MonoBehaviour
     /// </summary>
     public void CardBtnClick(int no)
     {
+        // Once a card count is paid for, further clicks wait for the scene to load.
+        if (isloading)
+        {
+            return;
+        }
         SoundManagerScript.Instance.AS1.clip = SoundManagerScript.Instance.click;
         SoundManagerScript.Instance.AS1.Play();
         // Set before the balance check, so a refused click still changes selectcard.
@@ -61,8 +67,7 @@ public class CardSelectScript : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("CardPoint") >= 10)
             {
-                // Points are taken at once, before the scene loads, so a quick second click can
-                // pay again.
+                // Points are taken at once, before the scene loads.
                 PlayerPrefs.SetInt("CardPoint", PlayerPrefs.GetInt("CardPoint") - 10);
                 GameObject UnityAdsObj = Instantiate(Resources.Load("CardCutParti")) as GameObject;
                 UnityAdsObj.transform.position = TopCardPointObj.transform.position;
@@ -133,6 +138,7 @@ public class CardSelectScript : MonoBehaviour
     /// </summary>
     IEnumerator WaitLoadNextScene(int no)
     {
+        isloading = true;
         yield return new WaitForSeconds(0.6f);
         // Counts cards played, not rounds, so a 3-card round adds 3.
         PlayerPrefs.SetInt("TotalCardPlay",PlayerPrefs.GetInt("TotalCardPlay") + no);

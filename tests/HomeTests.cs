@@ -66,6 +66,7 @@ public class HomeTests
         game.Click("PlayButton");
         game.Wait(0.7f);
         game.Click("Card3");
+        game.Click("Card3");
         Assert.Equal(70, Pref("CardPoint"));
         game.Wait(0.7f);
         Assert.Equal((3, 3), (Application.loadedLevel, Pref("TotalCardPlay")));
