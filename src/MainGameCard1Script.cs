@@ -193,6 +193,7 @@ public class MainGameCard1Script : MonoBehaviour {
 
 	public int instantclickcount = 0;
 	public int bingoclickcount = 0;
+	public List <int> wincardlist = new List<int>();
 
 	public bool iscoin = false;
 	public bool iscoin2 = false;
@@ -2058,7 +2059,7 @@ Checkpattern ();
 			}
 
 			if (p18 == ptr18.Count) {
-				WinPattrern (17, 1);
+				WinPattrern (18, 1);
 				p1 = 0;
 				p2 = 0;
 				p3 = 0;
@@ -2191,9 +2192,14 @@ Checkpattern ();
 
 /// <summary>
 /// Each bingo is worth 20 card points and coins. bingoclickcount counts wins across cards so
-/// WaitWin can tell when every card is finished.
+/// WaitWin can tell when every card is finished. A card wins once: its completed pattern is found
+/// again by later checks, which are ignored.
 /// </summary>
 public void WinPattrern(int ptrno,int cardwinNo){
+				if (wincardlist.Contains (cardwinNo)) {
+				return;
+				}
+				wincardlist.Add (cardwinNo);
 				if (cardwinNo == 1) {
 				bingowincount += 20;
 

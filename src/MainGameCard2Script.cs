@@ -527,9 +527,7 @@ public class MainGameCard2Script : MonoBehaviour
 				}
 			}
 			if(p18==GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().ptr18.Count){
-                // This branch passes 17 as the pattern number even though it tests ptr18, so a
-                // pattern-18 win is reported to WinPattrern as pattern 17.
-                GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().WinPattrern(17,2);
+                GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().WinPattrern(18,2);
 				p1=0;p2=0;p3=0;p4=0;p5=0;p6=0;p7=0;p8=0;p9=0;p10=0;p11=0;p12=0;p13=0;p14=0;p15=0;p16=0;p17=0;p18=0;p19=0;p20=0;
 				return;
 				

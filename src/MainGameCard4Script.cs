@@ -602,7 +602,7 @@ public class MainGameCard4Script : MonoBehaviour
             }
             if (p18 == GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().ptr18.Count)
             {
-                GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().WinPattrern(17, 4);
+                GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().WinPattrern(18, 4);
                 p1 = 0; p2 = 0; p3 = 0; p4 = 0; p5 = 0; p6 = 0; p7 = 0; p8 = 0; p9 = 0; p10 = 0; p11 = 0; p12 = 0; p13 = 0; p14 = 0; p15 = 0; p16 = 0; p17 = 0; p18 = 0; p19 = 0; p20 = 0;
                 return;
             }

@@ -18,6 +18,7 @@ public class RoundTests
         Assert.True(Get("Board" + Balls()[1]).GetComponent<Image>().enabled);
         var (coins, points, power, ad) = (Pref("CoinPrefs"), Pref("CardPoint"), Pref("LifeforPower"), Glob.interstitial);
         for (int cell = 0; cell < 5; cell++) game.Daub(1, cell);
+        game.Click("Card1Bingo");
         int boxes = Manager.singlecoin;
         game.Wait(1);
         Assert.True(Shown("WinCan1"));
