@@ -185,9 +185,9 @@ public static class DateTimeExtension1
 {
     public static void SaveDate1(this System.DateTime _date1, string Key = "SavedDate1")
     {
-        // Written and read with the current culture's format, so the string must be parsed on a
-        // device with the same date settings.
-        string DateValue = System.Convert.ToString(_date1);
+        // Written and read in the invariant culture's format, so a change of the device's date
+        // settings does not break reading it back.
+        string DateValue = System.Convert.ToString(_date1, System.Globalization.CultureInfo.InvariantCulture);
         PlayerPrefs.SetString(Key, DateValue);
     }
 
@@ -196,7 +196,7 @@ public static class DateTimeExtension1
         if (PlayerPrefs.HasKey(key))
         {
             string dateTime = PlayerPrefs.GetString(key);
-            return System.Convert.ToDateTime(dateTime);
+            return System.Convert.ToDateTime(dateTime, System.Globalization.CultureInfo.InvariantCulture);
         }
         return System.DateTime.Now;
     }

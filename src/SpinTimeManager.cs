@@ -9,9 +9,9 @@ public static class DateTimeExtension
 {
     public static void SaveDate(this DateTime _date, string Key = "SavedDate")
     {
-        // The string uses the current culture's date format, and Convert.ToDateTime reads it back
-        // with the current culture, so both must match.
-        string _dateString = Convert.ToString(_date);
+        // The string uses the invariant culture's date format, and Convert.ToDateTime reads it back
+        // the same way, whatever the device's date settings.
+        string _dateString = Convert.ToString(_date, System.Globalization.CultureInfo.InvariantCulture);
         PlayerPrefs.SetString(Key, _dateString);
     }
     /// <summary>
@@ -23,7 +23,7 @@ public static class DateTimeExtension
         if (PlayerPrefs.HasKey("SavedDate"))
         {
             string _dateString = PlayerPrefs.GetString("SavedDate");
-            return Convert.ToDateTime(_dateString);
+            return Convert.ToDateTime(_dateString, System.Globalization.CultureInfo.InvariantCulture);
         }
         return DateTime.Now;
     }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -100,13 +101,25 @@ public class RewardTests
     }
 
     [Fact]
-    public void AnotherChestNeeds300Coins()
+    public void AnotherChestNeeds300CoinsAndTheTimerOutlivesADateSettingsChange()
     {
-        using var game = new Game(() => System.DateTime.Now.AddDays(1).SaveDate1(), ("Tutorial", 1), ("CoinPrefs", 299));
-        game.Click("ChestBtn");
-        game.Click("PlayAgaibtn");
-        Assert.True(Shown("NotEnoughCoinCan"));
-        Assert.Equal(299, Pref("CoinPrefs"));
-        Assert.Null(OfferedChest());
+        var culture = CultureInfo.CurrentCulture;
+        try
+        {
+            using var game = new Game(() =>
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("en-US");
+                System.DateTime.Now.AddDays(1).SaveDate1();
+                CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+            }, ("Tutorial", 1), ("CoinPrefs", 299));
+            game.Click("ChestBtn");
+            game.Click("PlayAgaibtn");
+            Assert.True(Shown("NotEnoughCoinCan"));
+            Assert.Equal(299, Pref("CoinPrefs"));
+            Assert.Null(OfferedChest());
+            game.Wait(1.1f);
+            Assert.StartsWith("23:59:", Text("ChestTimer"));
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 }
