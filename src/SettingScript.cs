@@ -69,6 +69,8 @@ public class SettingScript : MonoBehaviour
         SoundManagerScript.Instance.AS1.clip = SoundManagerScript.Instance.click;
         SoundManagerScript.Instance.AS1.Play();
         SettingCan.SetActive(true);
+        // A close still waiting to resume the game is dropped, so the game stays stopped.
+        StopAllCoroutines();
         // Only sets the flag when it is false, so a repeated click does not set the same animator
         // value again.
         if (!SettingCan.GetComponent<Animator>().GetBool("isclick"))

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps one sound player across scenes; AS1 and AS2 follow the music switch, AS3 follows the sound
-/// switch.
+/// Keeps one sound player across scenes; AS1 and AS2, which play the effects, follow the sound
+/// switch, AS3 follows the music switch.
 /// </summary>
 public class SoundManagerScript : MonoBehaviour {
     public AudioSource AS1;
@@ -47,7 +47,7 @@ public class SoundManagerScript : MonoBehaviour {
     {
         // Volumes are re-read from PlayerPrefs every frame, so a settings toggle takes effect
         // without notifying this script.
-        if (PlayerPrefs.GetInt("music") == 1)
+        if (PlayerPrefs.GetInt("sound") == 1)
         {
             AS1.volume = 1;
             AS2.volume = 1;
@@ -58,7 +58,7 @@ public class SoundManagerScript : MonoBehaviour {
             AS2.volume = 0;
         }
 
-        if (PlayerPrefs.GetInt("sound") == 1)
+        if (PlayerPrefs.GetInt("music") == 1)
         {
             AS3.volume = .3f;         
         }

@@ -77,7 +77,7 @@ public class SettingsTests
         Assert.Equal(("Off", "Off", "On"), (State("VolumeBtn"), State("MusicBtn"), State("NotificationButton")));
         Assert.Equal((0f, 0f, 0f), (sound.AS1.volume, sound.AS2.volume, sound.AS3.volume));
         game.Click("VolumeBtn");
-        Assert.Equal(("On", 0.3f), (State("VolumeBtn"), sound.AS3.volume));
+        Assert.Equal(("On", 1f, 0f), (State("VolumeBtn"), sound.AS1.volume, sound.AS3.volume));
         game.Click("CloseSetting");
         Assert.False(Get("SettingCan").GetComponent<Animator>().GetBool("isclick"));
     }
