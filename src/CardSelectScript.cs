@@ -69,9 +69,9 @@ public class CardSelectScript : MonoBehaviour
             {
                 // Points are taken at once, before the scene loads.
                 PlayerPrefs.SetInt("CardPoint", PlayerPrefs.GetInt("CardPoint") - 10);
-                GameObject UnityAdsObj = Instantiate(Resources.Load("CardCutParti")) as GameObject;
-                UnityAdsObj.transform.position = TopCardPointObj.transform.position;
-                Destroy(UnityAdsObj, 0.5f);
+                GameObject particle = Instantiate(Resources.Load("CardCutParti")) as GameObject;
+                particle.transform.position = TopCardPointObj.transform.position;
+                Destroy(particle, 0.5f);
                 SoundManagerScript.Instance.AS2.clip = SoundManagerScript.Instance.CoinBtn;
                 SoundManagerScript.Instance.AS2.Play();
                 StartCoroutine(WaitLoadNextScene(no));
@@ -86,9 +86,9 @@ public class CardSelectScript : MonoBehaviour
             if (PlayerPrefs.GetInt("CardPoint") >= 20)
             {
                 PlayerPrefs.SetInt("CardPoint", PlayerPrefs.GetInt("CardPoint") - 20);
-                GameObject UnityAdsObj = Instantiate(Resources.Load("CardCutParti")) as GameObject;
-                UnityAdsObj.transform.position = TopCardPointObj.transform.position;
-                Destroy(UnityAdsObj, 0.5f);
+                GameObject particle = Instantiate(Resources.Load("CardCutParti")) as GameObject;
+                particle.transform.position = TopCardPointObj.transform.position;
+                Destroy(particle, 0.5f);
                 SoundManagerScript.Instance.AS2.clip = SoundManagerScript.Instance.CoinBtn;
                 SoundManagerScript.Instance.AS2.Play();
                 StartCoroutine(WaitLoadNextScene(no));
@@ -103,9 +103,9 @@ public class CardSelectScript : MonoBehaviour
             if (PlayerPrefs.GetInt("CardPoint") >= 30)
             {
                 PlayerPrefs.SetInt("CardPoint", PlayerPrefs.GetInt("CardPoint") - 30);
-                GameObject UnityAdsObj = Instantiate(Resources.Load("CardCutParti")) as GameObject;
-                UnityAdsObj.transform.position = TopCardPointObj.transform.position;
-                Destroy(UnityAdsObj, 0.5f);
+                GameObject particle = Instantiate(Resources.Load("CardCutParti")) as GameObject;
+                particle.transform.position = TopCardPointObj.transform.position;
+                Destroy(particle, 0.5f);
                 SoundManagerScript.Instance.AS2.clip = SoundManagerScript.Instance.CoinBtn;
                 SoundManagerScript.Instance.AS2.Play();
                 StartCoroutine(WaitLoadNextScene(no));
@@ -120,9 +120,9 @@ public class CardSelectScript : MonoBehaviour
             if (PlayerPrefs.GetInt("CardPoint") >= 40)
             {
                 PlayerPrefs.SetInt("CardPoint", PlayerPrefs.GetInt("CardPoint") - 40);
-                GameObject UnityAdsObj = Instantiate(Resources.Load("CardCutParti")) as GameObject;
-                UnityAdsObj.transform.position = TopCardPointObj.transform.position;
-                Destroy(UnityAdsObj, 0.5f);
+                GameObject particle = Instantiate(Resources.Load("CardCutParti")) as GameObject;
+                particle.transform.position = TopCardPointObj.transform.position;
+                Destroy(particle, 0.5f);
                 SoundManagerScript.Instance.AS2.clip = SoundManagerScript.Instance.CoinBtn;
                 SoundManagerScript.Instance.AS2.Play();
                 StartCoroutine(WaitLoadNextScene(no));

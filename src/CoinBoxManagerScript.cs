@@ -106,9 +106,9 @@ public class CoinBoxManagerScript : MonoBehaviour
         CurrentSelectObj.GetComponent<Animator>().enabled = false;
         SoundManagerScript.Instance.AS1.clip = SoundManagerScript.Instance.ClaimGet;
         SoundManagerScript.Instance.AS1.Play();
-        GameObject UnityAdsObj = Instantiate(Resources.Load("ClaimStarParti")) as GameObject;
-        UnityAdsObj.transform.position = CurrentSelectObj.transform.position;
-        Destroy(UnityAdsObj, 0.5f);
+        GameObject particle = Instantiate(Resources.Load("ClaimStarParti")) as GameObject;
+        particle.transform.position = CurrentSelectObj.transform.position;
+        Destroy(particle, 0.5f);
         CurrentSelectObj.GetComponent<Image>().sprite = boxopen;
         CurrentSelectObj.transform.GetChild(0).gameObject.SetActive(true);
         PlayAgaibtn.GetComponent<Button>().interactable = true;

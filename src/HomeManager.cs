@@ -37,7 +37,7 @@ public class HomeManager : MonoBehaviour
     public Button PlayButton;
     private InterstitialAd interstitial;
     public static bool iSPlayingopen;
-    private int jb;
+    private int exitshown;
 
     void Awake()
     {
@@ -120,33 +120,33 @@ public class HomeManager : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("XpPrefs") > 0)
         {
-            float a = 30;
-            float A = PlayerPrefs.GetInt("XpPrefs");
-            float u = a / A;
+            float levelxp = 30;
+            float xp = PlayerPrefs.GetInt("XpPrefs");
+            float levelratio = levelxp / xp;
             // Above 30 XP this goes past 100%, and fillAmount is clamped at full.
-            float m = 100 / u;
-            TopLevelPercentegText.text = Mathf.Round(m) + "%";
-            TopLevelFillImage.fillAmount = m / 100;
-            ProfileLevelPrText.text = Mathf.Round(m) + "%";
-            ProfileLevelFillImage.fillAmount = m / 100;
+            float percent = 100 / levelratio;
+            TopLevelPercentegText.text = Mathf.Round(percent) + "%";
+            TopLevelFillImage.fillAmount = percent / 100;
+            ProfileLevelPrText.text = Mathf.Round(percent) + "%";
+            ProfileLevelFillImage.fillAmount = percent / 100;
         }
     }
 
     void Update()
     {
         BGImg.sprite = AllBGImg[CatSelNo];
-        // jb stops the exit panel from reopening each frame while the key is held; it resets only
-        // after the panel closes.
+        // exitshown stops the exit panel from reopening each frame while the key is held; it
+        // resets only after the panel closes.
         if (Input.GetKey(KeyCode.Escape))
         {
             // Back key asks to quit only when no other panel or store window is open.
-            if ((!SpinCan.activeSelf) && (!CardSelectionCan.activeSelf) && (!ProfileCan.activeSelf) && (!BoxCointCan.activeSelf) && (!helpcan.activeSelf) && (!ProfileNotEnoghCoinCan.activeSelf) && (!GameObject.Find("StoreManager").GetComponent<StoreManagerScript>().NotEnoughCoinCan.activeSelf) && (!GameObject.Find("StoreManager").GetComponent<StoreManagerScript>().NotEnoughPowerCan.activeSelf) && (!GameObject.Find("StoreManager").GetComponent<StoreManagerScript>().StoreCan.activeSelf) && jb == 0)
+            if ((!SpinCan.activeSelf) && (!CardSelectionCan.activeSelf) && (!ProfileCan.activeSelf) && (!BoxCointCan.activeSelf) && (!helpcan.activeSelf) && (!ProfileNotEnoghCoinCan.activeSelf) && (!GameObject.Find("StoreManager").GetComponent<StoreManagerScript>().NotEnoughCoinCan.activeSelf) && (!GameObject.Find("StoreManager").GetComponent<StoreManagerScript>().NotEnoughPowerCan.activeSelf) && (!GameObject.Find("StoreManager").GetComponent<StoreManagerScript>().StoreCan.activeSelf) && exitshown == 0)
             {
                 SoundManagerScript.Instance.AS1.clip = SoundManagerScript.Instance.click;
                 SoundManagerScript.Instance.AS1.Play();
-                ExitCan.gameObject.SetActive(true);
+                ExitCan.SetActive(true);
                 ExitCan.GetComponent<Animator>().SetBool("IsGo", true);
-                jb = 1;
+                exitshown = 1;
             }
         }
         // Holding Delete wipes all saved progress.
@@ -171,8 +171,8 @@ public class HomeManager : MonoBehaviour
     IEnumerator WaitFalseExit()
     {
         yield return new WaitForSeconds(0.5f);
-        ExitCan.gameObject.SetActive(false);
-        jb = 0;
+        ExitCan.SetActive(false);
+        exitshown = 0;
     }
     public void EscapYasBtnClick()
     {

@@ -89,11 +89,11 @@ public class MainGameCard1Script : MonoBehaviour {
 
 	private int leftTotalBallCount = 30;
 	private int tc = 0;
-	private int bt = 0;
-	private int bt2 = 0;
-	private int bt3 = 0;
-	private int bt4 = 0;
-	private int ltc = 0;
+	private int bedstorycount = 0;
+	private int bedstorycount2 = 0;
+	private int bedstorycount3 = 0;
+	private int bedstorycount4 = 0;
+	private int losesecond = 0;
 	private bool IsLosTimeCount;
 
 	public List <int> btnfalse = new List<int>();
@@ -124,7 +124,7 @@ public class MainGameCard1Script : MonoBehaviour {
 	public List <int>ptr19 = new List<int> ();
 	public List <int>ptr20 = new List<int> ();
 
-	private int inkv = 0;
+	private int drawcount = 0;
 	private bool istart = false;
 
 	public GameObject seekbarobj;
@@ -163,9 +163,9 @@ public class MainGameCard1Script : MonoBehaviour {
 	public AudioClip GoAs;
 	public AudioClip[] noforready;
 
-	private int jb = 0;
-	private int mb = 0;
-	private int mt = 0;
+	private int exitshown = 0;
+	private int offercount = 0;
+	private int losecount = 0;
 
 	private int animatedballcount = 0;
 	private int counter = 0;
@@ -342,13 +342,13 @@ ExitCan.GetComponent<Animator> ().SetBool ("IsGo", false);
 StartCoroutine (WaitExitNo());
 }
 /// <summary>
-/// Waits for the exit animation to close before hiding the canvas and unpausing; clearing jb lets
-/// Escape open the exit dialog again.
+/// Waits for the exit animation to close before hiding the canvas and unpausing; clearing
+/// exitshown lets Escape open the exit dialog again.
 /// </summary>
 IEnumerator WaitExitNo(){
 yield return new WaitForSeconds (0.5f);
 ExitCan.gameObject.SetActive (false);
-jb = 0;
+exitshown = 0;
 IsStop = false;
 }
 
@@ -382,14 +382,14 @@ StartCoroutine (WaitLoadBack());
 	void Update () {
 
 		//Back To Home
-		if (Input.GetKey (KeyCode.Escape) && !RDTS.gameObject.activeSelf && !PuaseCan.gameObject.activeSelf && !LoseCan.gameObject.activeSelf && !GameObject.Find("StoreManager").GetComponent<StoreManagerScript>().NotEnoughCoinCan.gameObject.activeSelf && !HelpCan.activeSelf && jb == 0) {
+		if (Input.GetKey (KeyCode.Escape) && !RDTS.gameObject.activeSelf && !PuaseCan.gameObject.activeSelf && !LoseCan.gameObject.activeSelf && !GameObject.Find("StoreManager").GetComponent<StoreManagerScript>().NotEnoughCoinCan.gameObject.activeSelf && !HelpCan.activeSelf && exitshown == 0) {
 AS1.clip = TapAS;
 AS1.Play ();
 ExitCan.gameObject.SetActive (true);
 ExitCan.GetComponent<Animator> ().SetBool ("IsGo", true);
 
 IsStop = true;
-jb = 1;
+exitshown = 1;
 }
 
 
@@ -424,11 +424,11 @@ if (!IsStop) {
 
 
 
-			// inkv makes sure the repeating draw is set up only once: the first ball comes after 2
-			// s, then one every 3 s.
-			if (inkv == 0 && istart) {
+			// drawcount makes sure the repeating draw is set up only once: the first ball comes
+			// after 2 s, then one every 3 s.
+			if (drawcount == 0 && istart) {
 			InvokeRepeating ("BallCreate",2f,3f);
-			inkv++;
+			drawcount++;
 			}
 
 
@@ -442,27 +442,27 @@ if (!IsStop) {
 
 //Time Start
 			if (IsLosTimeCount) {
-				// mb makes the buy-more check run once per countdown. The offer needs at least 100
-				// coins and fewer than 2 purchases in this game.
-				if (mb == 0) {
+				// offercount makes the buy-more check run once per countdown. The offer needs at
+				// least 100 coins and fewer than 2 purchases in this game.
+				if (offercount == 0) {
 					if (PlayerPrefs.GetInt ("CoinPrefs") >= 100 && AddMoreBallCount < 2) {
 						BallButton.GetComponent<Button> ().interactable = true;
 						BallButton.GetComponent<Animator> ().enabled = true;
 						MoreBallText.gameObject.SetActive (true);
 					}
-					mb = 1;
+					offercount = 1;
 				}
 			// The timer stops decreasing once it drops below 1, and FloorToInt then gives 0, so
-			// ltc lands on 0 and does not go negative. Example: 10 s counts down as 9, 8, … 0.
+			// losesecond lands on 0 and does not go negative: 10 s counts down as 9, 8, … 0.
 			if (losetimecount >= 1) {
 			losetimecount -= Time.deltaTime;
-			ltc = Mathf.FloorToInt (losetimecount);
+			losesecond = Mathf.FloorToInt (losetimecount);
 			}
 
 //ending Time
-			if (ltc == 0) {
+			if (losesecond == 0) {
 					BallButton.transform.GetChild (1).GetComponent<Text> ().text = "0";
-					if (mt == 0) {
+					if (losecount == 0) {
 						BallButton.GetComponent<Button> ().interactable = false;
 						if (Card1 && !WinCan.gameObject.activeSelf) {
 							Bedstorycan.gameObject.SetActive (false);
@@ -483,38 +483,38 @@ if (!IsStop) {
 							NoBingoObj4.SetActive (true);
 						}
 						
-						mt++;
+						losecount++;
 						StartCoroutine (WaitLoseCan ());
 					}
 			IsLosTimeCount = false;
 			} else {
 					BallButton.transform.GetChild (0).GetComponent<Text> ().text = "Time";
-					BallButton.transform.GetChild (1).GetComponent<Text> ().text = ltc.ToString ();
+					BallButton.transform.GetChild (1).GetComponent<Text> ().text = losesecond.ToString ();
 					}
 			}
 
 //player bed story
-			if (isbedstory && bt == 0) {
-			bt++;
+			if (isbedstory && bedstorycount == 0) {
+			bedstorycount++;
 			Bedstorycan.gameObject.SetActive (true);
 			StartCoroutine (BadBingoStry1 ());
 			}
 
 
-			if (isbedstory2 && bt2 == 0) {
-			bt2++;
+			if (isbedstory2 && bedstorycount2 == 0) {
+			bedstorycount2++;
 			Bedstorycan2.gameObject.SetActive (true);
 			StartCoroutine (BadBingoStry2 ());
 			}
 
-			if (isbedstory3 && bt3 == 0) {
-			bt3++;
+			if (isbedstory3 && bedstorycount3 == 0) {
+			bedstorycount3++;
 			Bedstorycan3.gameObject.SetActive (true);
 			StartCoroutine (BadBingoStry3 ());
 			}
 
-			if (isbedstory4 && bt4 == 0) {
-			bt4++;
+			if (isbedstory4 && bedstorycount4 == 0) {
+			bedstorycount4++;
 			Bedstorycan4.gameObject.SetActive (true
 
 			);
@@ -562,8 +562,8 @@ if (bedtimecount > 0) {
 
 /// <summary>
 /// Ends the penalty. It sets the image back to NoImg[5] and clears ischk and isbedstory, which
-/// allows another bingo call. It also resets the counter to 4 and bt to 0 so the next false call
-/// replays the full countdown.
+/// allows another bingo call. It also resets the counter to 4 and bedstorycount to 0 so the next
+/// false call replays the full countdown.
 /// </summary>
 IEnumerator FalseBadBingoStry1(){
 yield return new WaitForSeconds (1f);
@@ -572,7 +572,7 @@ BadBingoNoImg1.GetComponent<Image> ().sprite = NoImg [5];
 ischk = false;
 isbedstory = false;
 bedtimecount = 4;
-bt = 0;
+bedstorycount = 0;
 }
 
 IEnumerator BadBingoStry2(){
@@ -599,7 +599,7 @@ BadBingoNoImg2.GetComponent<Image> ().sprite = NoImg [5];
 GameObject.Find("SceneManagerCard2").GetComponent<MainGameCard2Script>().ischk2 = false;
 isbedstory2 = false;
 bedtimecount2 = 4;
-bt2 = 0;
+bedstorycount2 = 0;
 
 }
 
@@ -623,7 +623,7 @@ BadBingoNoImg3.GetComponent<Image> ().sprite = NoImg [5];
 GameObject.Find("SceneManagerCard3").GetComponent<MainGameCard3Script>().ischk3 = false;
 isbedstory3 = false;
 bedtimecount3 = 4;
-bt3 = 0;
+bedstorycount3 = 0;
 }
 
 
@@ -648,7 +648,7 @@ BadBingoNoImg4.GetComponent<Image> ().sprite = NoImg [5];
 GameObject.Find("SceneManagerCard4").GetComponent<MainGameCard4Script>().ischk4 = false;
 isbedstory4 = false;
 bedtimecount4 = 4;
-bt4 = 0;
+bedstorycount4 = 0;
 }
 
 
@@ -672,8 +672,8 @@ AddMoreBallCount = AddMoreBallCount + 1;
 BallButton.GetComponent<Button> ().interactable = false;
 MoreBallText.SetActive (false);
 BallButton.GetComponent<Animator> ().enabled = false;
-// Clearing mb lets the buy-more offer be checked again when these 5 balls run out.
-mb = 0;
+// Clearing offercount lets the buy-more offer be checked again when these 5 balls run out.
+offercount = 0;
 losetimecount = 10;
 leftTotalBallCount = 5;
 ballcount -= 5;

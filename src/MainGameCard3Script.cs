@@ -110,14 +110,14 @@ public class MainGameCard3Script : MonoBehaviour
 
         // The prefab is loaded from Resources by name, so it must exist under a Resources folder
         // as "CoinBoxObj".
-        GameObject c = Instantiate(Resources.Load("CoinBoxObj") as GameObject);
-        c.transform.SetParent(allbtn[coinboxint3].transform);
-        c.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
+        GameObject coinbox = Instantiate(Resources.Load("CoinBoxObj") as GameObject);
+        coinbox.transform.SetParent(allbtn[coinboxint3].transform);
+        coinbox.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
         // This scales the coin box slightly larger than the cell.
-        c.transform.GetComponent<RectTransform>().localScale = new Vector3(1.2f, 1.2f, 1);
+        coinbox.transform.GetComponent<RectTransform>().localScale = new Vector3(1.2f, 1.2f, 1);
         // First sibling keeps the number text as the last child. This is what gives a bonus cell
         // two children when BtnCLickEvent runs.
-        c.transform.SetAsFirstSibling();
+        coinbox.transform.SetAsFirstSibling();
 
 
        
@@ -146,9 +146,9 @@ public class MainGameCard3Script : MonoBehaviour
 
                 // Sparkle effect at the cell. It is destroyed after half a second so no particle
                 // objects pile up.
-                GameObject a = Instantiate(Resources.Load("starclickParty")) as GameObject;
-                a.transform.position = EventSystem.current.currentSelectedGameObject.transform.position;
-                Destroy(a, 0.5f);
+                GameObject starparty = Instantiate(Resources.Load("starclickParty")) as GameObject;
+                starparty.transform.position = EventSystem.current.currentSelectedGameObject.transform.position;
+                Destroy(starparty, 0.5f);
 
                 // The daub marker is placed as first sibling so the number text stays drawn on
                 // top.
@@ -206,18 +206,18 @@ public class MainGameCard3Script : MonoBehaviour
                 // taps replay the sound without stacking images.
                 if (!GameObject.Find("wrongimg"))
                 {
-                    GameObject a = new GameObject("wrongimg");
-                    a.AddComponent<Image>();
-                    a.GetComponent<Image>().sprite = GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().wronging;
+                    GameObject wrongimg = new GameObject("wrongimg");
+                    wrongimg.AddComponent<Image>();
+                    wrongimg.GetComponent<Image>().sprite = GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().wronging;
 
-                    a.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
-                    a.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
+                    wrongimg.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
+                    wrongimg.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
                     // A z scale of 0 is used for this flat UI image.
-                    a.transform.GetComponent<RectTransform>().localScale = new Vector3(0.9f, 0.9f, 0.0f);
-                    a.transform.SetAsFirstSibling();
+                    wrongimg.transform.GetComponent<RectTransform>().localScale = new Vector3(0.9f, 0.9f, 0.0f);
+                    wrongimg.transform.SetAsFirstSibling();
 
                     // The wrong mark flashes for 0.15 seconds.
-                    Destroy(a, 0.15f);
+                    Destroy(wrongimg, 0.15f);
                     
                 }
 
@@ -300,16 +300,16 @@ public class MainGameCard3Script : MonoBehaviour
 
                 if (!GameObject.Find("wrongimg"))
                 {
-                    GameObject a = new GameObject("wrongimg");
-                    a.AddComponent<Image>();
-                    a.GetComponent<Image>().sprite = GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().wronging;
+                    GameObject wrongimg = new GameObject("wrongimg");
+                    wrongimg.AddComponent<Image>();
+                    wrongimg.GetComponent<Image>().sprite = GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().wronging;
 
-                    a.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
-                    a.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
-                    a.transform.GetComponent<RectTransform>().localScale = new Vector3(0.9f, 0.9f, 0.0f);
-                    a.transform.SetAsFirstSibling();
+                    wrongimg.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
+                    wrongimg.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
+                    wrongimg.transform.GetComponent<RectTransform>().localScale = new Vector3(0.9f, 0.9f, 0.0f);
+                    wrongimg.transform.SetAsFirstSibling();
 
-                    Destroy(a, 0.15f);
+                    Destroy(wrongimg, 0.15f);
                 }
 
             }

@@ -96,12 +96,12 @@ public class MainGameCard4Script : MonoBehaviour
         // The child count tells the two square types apart. One child means a plain number square.
         // Two children means a square holding a bonus object, either the coin box or an instant
         // win.
-        int childpos = EventSystem.current.currentSelectedGameObject.transform.childCount;
+        int childcount = EventSystem.current.currentSelectedGameObject.transform.childCount;
 
 
 
 
-        if (childpos == 1)
+        if (childcount == 1)
         {
             // The called numbers are compared as text, so the label text must match the format of
             // the entries in ansnamelist4.
@@ -167,7 +167,7 @@ public class MainGameCard4Script : MonoBehaviour
                 }
             }
         }
-        else if (childpos == 2)
+        else if (childcount == 2)
         {
             if (GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().ansnamelist4.Contains(EventSystem.current.currentSelectedGameObject.transform.GetChild(1).GetComponent<Text>().text))
             {

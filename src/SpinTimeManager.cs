@@ -44,7 +44,7 @@ public class SpinTimeManager : MonoBehaviour
     public GameObject SpinnerObj;
     public GameObject PlayAgainObj;
     public GameObject GoObj;
-    int nda=0;
+    int soundcount=0;
     void Start()
     {
         StartCoroutine(CheckTimer());
@@ -76,13 +76,13 @@ public class SpinTimeManager : MonoBehaviour
             if (multiplier > 0)
             {
                 SpinnerObj.transform.Rotate(Vector3.forward, 1 * multiplier);
-                // nda starts the wheel sound only once per spin and is cleared when the wheel
-                // stops.
-                if(nda==0)
+                // soundcount starts the wheel sound only once per spin and is cleared when the
+                // wheel stops.
+                if(soundcount==0)
                 {
                     SoundManagerScript.Instance.AS2.clip = SoundManagerScript.Instance.TrunWheel;
                     SoundManagerScript.Instance.AS2.Play();
-                    nda++;
+                    soundcount++;
                 }
 
 
@@ -92,7 +92,7 @@ public class SpinTimeManager : MonoBehaviour
                 PlayAgainObj.transform.parent.GetComponent<Button>().interactable = true;
                 SoundManagerScript.Instance.AS2.Stop();
                 isStoped = true;
-                nda = 0;
+                soundcount = 0;
             }
             if (multiplier < 20 && round1 == false)
             {

@@ -77,11 +77,11 @@ public class TutorialScript : MonoBehaviour {
         // second.
         Destroy(Particle, 0.5f);
 
-        GameObject Mdose = Instantiate((GameObject)Resources.Load("rdimg")) as GameObject;
-        Mdose.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
-        Mdose.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
+        GameObject mark = Instantiate((GameObject)Resources.Load("rdimg")) as GameObject;
+        mark.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
+        mark.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
         // Making the marker the first child draws it behind the button's label and other children.
-        Mdose.transform.SetAsFirstSibling();
+        mark.transform.SetAsFirstSibling();
 
 
         // The panel switch waits one second so the marker and particles are seen before the next
@@ -111,10 +111,10 @@ public class TutorialScript : MonoBehaviour {
         Particle.transform.position = EventSystem.current.currentSelectedGameObject.transform.position;
         Destroy(Particle, 0.5f);
 
-        GameObject Mdose = Instantiate((GameObject)Resources.Load("rdimg")) as GameObject;
-        Mdose.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
-        Mdose.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
-        Mdose.transform.SetAsFirstSibling();
+        GameObject mark = Instantiate((GameObject)Resources.Load("rdimg")) as GameObject;
+        mark.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
+        mark.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
+        mark.transform.SetAsFirstSibling();
 
 
         StartCoroutine(WaitLoadNextNo2());
@@ -142,10 +142,10 @@ public class TutorialScript : MonoBehaviour {
         Particle.transform.position = EventSystem.current.currentSelectedGameObject.transform.position;
         Destroy(Particle, 0.5f);
 
-        GameObject Mdose = Instantiate((GameObject)Resources.Load("rdimg")) as GameObject;
-        Mdose.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
-        Mdose.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
-        Mdose.transform.SetAsFirstSibling();
+        GameObject mark = Instantiate((GameObject)Resources.Load("rdimg")) as GameObject;
+        mark.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
+        mark.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
+        mark.transform.SetAsFirstSibling();
 
 
         StartCoroutine(WaitLoadNextNo3());
@@ -197,10 +197,10 @@ public class TutorialScript : MonoBehaviour {
         Particle.transform.position = EventSystem.current.currentSelectedGameObject.transform.position;
         Destroy(Particle, 0.5f);
 
-        GameObject Mdose = Instantiate((GameObject)Resources.Load("rdimg")) as GameObject;
-        Mdose.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
-        Mdose.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
-        Mdose.transform.SetAsFirstSibling();
+        GameObject mark = Instantiate((GameObject)Resources.Load("rdimg")) as GameObject;
+        mark.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
+        mark.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
+        mark.transform.SetAsFirstSibling();
 
 
         StartCoroutine(WaitLoadNextNo4());

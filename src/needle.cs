@@ -7,7 +7,7 @@ public class needle : MonoBehaviour
 {
 
     public SpinTimeManager _spinner;
-    int mb = 0;
+    int paycount = 0;
 
 
     GameObject Colide;
@@ -21,52 +21,52 @@ public class needle : MonoBehaviour
     void Update()
     {
       
-        // mb makes the payout happen once per stop; it resets only when the wheel is spinning
-        // again or not started, so a stopped wheel never pays twice.
+        // paycount makes the payout happen once per stop; it resets only when the wheel is
+        // spinning again or not started, so a stopped wheel never pays twice.
         if (_spinner.isStoped && _spinner.IsStar)
         {
-            if (mb == 0)
+            if (paycount == 0)
             {
                 SoundManagerScript.Instance.AS1.clip = SoundManagerScript.Instance.ClaimGet;
                 SoundManagerScript.Instance.AS1.Play();
-                GameObject ddds = Instantiate(Resources.Load("starclickParty")) as GameObject;
+                GameObject particle = Instantiate(Resources.Load("starclickParty")) as GameObject;
                 // Colide is set only by a trigger hit, so the wheel must have passed a slot before
                 // it stops or this reference is empty.
-                ddds.transform.position = Colide.gameObject.transform.position;
-                Destroy(ddds, .5f);
+                particle.transform.position = Colide.transform.position;
+                Destroy(particle, .5f);
                 Colide.transform.GetChild(0).GetComponent<Animator>().SetTrigger("IsGo");
                 // The prize is chosen by the slot object's name, so renaming a slot in the scene
                 // silently removes its payout.
-                if (Colide.gameObject.name == "Claim1")
+                if (Colide.name == "Claim1")
                 {
                     PlayerPrefs.SetInt("CardPoint", PlayerPrefs.GetInt("CardPoint") + 300);
                 }
-                else if (Colide.gameObject.name == "Claim2")
+                else if (Colide.name == "Claim2")
                 {
                     PlayerPrefs.SetInt("CardPoint", PlayerPrefs.GetInt("CardPoint") + 10);
                 }
-                else if (Colide.gameObject.name == "Claim3")
+                else if (Colide.name == "Claim3")
                 {
                     PlayerPrefs.SetInt("CoinPrefs", PlayerPrefs.GetInt("CoinPrefs") + 30);
                 }
-                else if (Colide.gameObject.name == "Claim4")
+                else if (Colide.name == "Claim4")
                 {
                     PlayerPrefs.SetInt("CoinPrefs", PlayerPrefs.GetInt("CoinPrefs") + 1000);
                 }
-                else if (Colide.gameObject.name == "Claim5")
+                else if (Colide.name == "Claim5")
                 {
                     PlayerPrefs.SetInt("LifeforPower", PlayerPrefs.GetInt("LifeforPower") + 3);
                 }
-                else if (Colide.gameObject.name == "Claim6")
+                else if (Colide.name == "Claim6")
                 {
                     PlayerPrefs.SetInt("CoinPrefs", PlayerPrefs.GetInt("CoinPrefs") + 200);
                 }
-                mb += 1;
+                paycount += 1;
             }
         }
         else
         {
-            mb = 0;
+            paycount = 0;
         }
         
     }
