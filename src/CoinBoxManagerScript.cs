@@ -27,7 +27,7 @@ public class CoinBoxManagerScript : MonoBehaviour
     void Start()
     {
         CoinBoxCan.SetActive(false);
-        StartCoroutine(CheckTimer1());
+        StartCoroutine(CheckTimer());
     }
     void Update()
     {
@@ -98,10 +98,10 @@ public class CoinBoxManagerScript : MonoBehaviour
         }
         // Next free chest is 1440 minutes, one day, after this claim.
         System.DateTime time = DateTime.Now.AddMinutes(1440);
-        time.SaveDate1();
+        time.SaveChestDate();
         // Restarts the countdown so the old coroutine stops reporting the reward as ready.
         StopAllCoroutines();
-        StartCoroutine(CheckTimer1());
+        StartCoroutine(CheckTimer());
         CurrentSelectObj.GetComponent<Button>().interactable = false;
         CurrentSelectObj.GetComponent<Animator>().enabled = false;
         SoundManagerScript.Instance.AS1.clip = SoundManagerScript.Instance.ClaimGet;
@@ -149,13 +149,13 @@ public class CoinBoxManagerScript : MonoBehaviour
     /// Shows hours, minutes and seconds left until the saved time, updated once a second, and flags
     /// the reward ready when it runs out.
     /// </summary>
-    public IEnumerator CheckTimer1()
+    public IEnumerator CheckTimer()
     {
-        System.DateTime SavedTime1 = DateTimeExtension1.GetSavedDate1("SavedDate1");
-        System.TimeSpan RemaningTime1 = SavedTime1.Subtract(System.DateTime.Now);
-        // With no saved time GetSavedDate1 returns now, so the reward counts as ready on first
+        System.DateTime SavedTime = ChestDateExtension.GetSavedChestDate("SavedDate1");
+        System.TimeSpan RemaningTime = SavedTime.Subtract(System.DateTime.Now);
+        // With no saved time GetSavedChestDate returns now, so the reward counts as ready on first
         // run.
-        if (RemaningTime1.TotalMinutes > 0)
+        if (RemaningTime.TotalMinutes > 0)
         {
             IsRewardReady = false;
         }
@@ -164,13 +164,13 @@ public class CoinBoxManagerScript : MonoBehaviour
             IsRewardReady = true;
             txt_Timer.text = "Collect Reward!!";
         }
-        while (RemaningTime1.TotalMinutes > 0)
+        while (RemaningTime.TotalMinutes > 0)
         {
-            RemaningTime1 = SavedTime1.Subtract(System.DateTime.Now);
-            txt_Timer.text = RemaningTime1.Hours + ":" + RemaningTime1.Minutes + ":" + RemaningTime1.Seconds;
+            RemaningTime = SavedTime.Subtract(System.DateTime.Now);
+            txt_Timer.text = RemaningTime.Hours + ":" + RemaningTime.Minutes + ":" + RemaningTime.Seconds;
             yield return new WaitForSeconds(1);
         }
-        if (RemaningTime1.TotalMinutes <= 0)
+        if (RemaningTime.TotalMinutes <= 0)
         {
             IsRewardReady = true;
             txt_Timer.text = "Collect Reward!";
@@ -181,17 +181,17 @@ public class CoinBoxManagerScript : MonoBehaviour
 /// <summary>
 /// Stores a DateTime in PlayerPrefs as text.
 /// </summary>
-public static class DateTimeExtension1
+public static class ChestDateExtension
 {
-    public static void SaveDate1(this System.DateTime _date1, string Key = "SavedDate1")
+    public static void SaveChestDate(this System.DateTime _date, string Key = "SavedDate1")
     {
         // Written and read in the invariant culture's format, so a change of the device's date
         // settings does not break reading it back.
-        string DateValue = System.Convert.ToString(_date1, System.Globalization.CultureInfo.InvariantCulture);
+        string DateValue = System.Convert.ToString(_date, System.Globalization.CultureInfo.InvariantCulture);
         PlayerPrefs.SetString(Key, DateValue);
     }
 
-    public static System.DateTime GetSavedDate1(string key = "SavedDate1")
+    public static System.DateTime GetSavedChestDate(string key = "SavedDate1")
     {
         if (PlayerPrefs.HasKey(key))
         {

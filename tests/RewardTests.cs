@@ -109,7 +109,7 @@ public class RewardTests
             using var game = new Game(() =>
             {
                 CultureInfo.CurrentCulture = new CultureInfo("en-US");
-                System.DateTime.Now.AddDays(1).SaveDate1();
+                System.DateTime.Now.AddDays(1).SaveChestDate();
                 CultureInfo.CurrentCulture = new CultureInfo("en-GB");
             }, ("Tutorial", 1), ("CoinPrefs", 299));
             game.Click("ChestBtn");
