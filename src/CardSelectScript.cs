@@ -44,7 +44,7 @@ public class CardSelectScript : MonoBehaviour
     {
         // LvlCategouryNo indexes bgSprite directly, so every stored category number needs a sprite
         // in the array.
-        BGImg.GetComponent<Image>().sprite = bgSprite[PlayerPrefs.GetInt("LvlCategouryNo")];
+        BGImg.sprite = bgSprite[PlayerPrefs.GetInt("LvlCategouryNo")];
         CardPoinText.text = PlayerPrefs.GetInt("CardPoint").ToString();
         totalpowertxt.text = PlayerPrefs.GetInt("LifeforPower").ToString();
     }
@@ -169,19 +169,19 @@ public class CardSelectScript : MonoBehaviour
         if (PlayerPrefs.GetInt("Levelno") >= 2)
         {
             Card2.transform.GetChild(0).gameObject.SetActive(false);
-            Card2.GetComponent<Button>().interactable =true;
+            Card2.interactable =true;
         }
 
         if (PlayerPrefs.GetInt("Levelno") >= 3)
         {
             Card3.transform.GetChild(0).gameObject.SetActive(false);
-            Card3.GetComponent<Button>().interactable = true;
+            Card3.interactable = true;
         }
 
         if (PlayerPrefs.GetInt("Levelno") >= 4)
         {
             Card4.transform.GetChild(0).gameObject.SetActive(false);
-            Card4.GetComponent<Button>().interactable = true;
+            Card4.interactable = true;
         }
     }
     public void PowerBtnClick()

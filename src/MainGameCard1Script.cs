@@ -252,7 +252,7 @@ public class MainGameCard1Script : MonoBehaviour {
 	void Awake(){
 	// LvlCategouryNo indexes bgSprite directly, so every saved category number must have a
 	// matching sprite.
-	BGImg.GetComponent<Image>().sprite = bgSprite[PlayerPrefs.GetInt("LvlCategouryNo")];
+	BGImg.sprite = bgSprite[PlayerPrefs.GetInt("LvlCategouryNo")];
 
 	StartCoroutine (WaitReadyTOStart ());
 	}
@@ -418,7 +418,7 @@ LvlCompleteTxt.GetComponent<Animator> ().SetTrigger ("IsGo");
 // Everything below is frozen while IsStop is set (pause, exit dialog, win, out of power).
 if (!IsStop) {
 
-			PowerSet.transform.GetChild (1).GetComponent<Text> ().text = PlayerPrefs.GetInt ("LifeforPower").ToString ().ToString ();
+			PowerSet.transform.GetChild (1).GetComponent<Text> ().text = PlayerPrefs.GetInt ("LifeforPower").ToString ();
 
 
 
@@ -448,7 +448,7 @@ if (!IsStop) {
 					if (PlayerPrefs.GetInt ("CoinPrefs") >= 100 && AddMoreBallCount < 2) {
 						BallButton.GetComponent<Button> ().interactable = true;
 						BallButton.GetComponent<Animator> ().enabled = true;
-						MoreBallText.gameObject.SetActive (true);
+						MoreBallText.SetActive (true);
 					}
 					offercount = 1;
 				}
@@ -526,9 +526,9 @@ if (!IsStop) {
 //Learp
 			if (IsLearp) {
 				for (int i = 0; i < allball.Count; i++) {
-					allball [i].gameObject.transform.GetComponent<RectTransform> ().anchoredPosition = Vector3.Lerp (allball [i].gameObject.transform.GetComponent<RectTransform> ().anchoredPosition, BallPos [i], 10f * Time.deltaTime);
-					if (allball [i].gameObject.transform.GetComponent<RectTransform> ().anchoredPosition.y <= -270f) {
-						allball [i].gameObject.transform.GetComponent<Image> ().enabled = false;
+					allball [i].transform.GetComponent<RectTransform> ().anchoredPosition = Vector3.Lerp (allball [i].transform.GetComponent<RectTransform> ().anchoredPosition, BallPos [i], 10f * Time.deltaTime);
+					if (allball [i].transform.GetComponent<RectTransform> ().anchoredPosition.y <= -270f) {
+						allball [i].transform.GetComponent<Image> ().enabled = false;
 					}
 				}
 
@@ -882,7 +882,7 @@ for (int i = 0; i < allball.Count; i++) {
 	// Lights up the matching number on the called-numbers board. Board entries match sprite names
 	// by text.
 	for (int i = 0; i < alltext.transform.childCount; i++) {
-		if (alltext.transform.GetChild (i).transform.GetChild (0).gameObject.GetComponent<Text> ().text == ball.transform.GetComponent<Image> ().sprite.name) {
+		if (alltext.transform.GetChild (i).GetChild (0).GetComponent<Text> ().text == ball.transform.GetComponent<Image> ().sprite.name) {
 		alltext.transform.GetChild (i).GetComponent<Image> ().enabled = true;
 			}
 		}
@@ -896,7 +896,7 @@ for (int i = 0; i < allball.Count; i++) {
 	for (int i = 0; i < allbtn.Length; i++) {
 	// The centre cell has no number to compare.
 	if (i != 12) {
-	if (ball.transform.GetComponent<Image> ().sprite.name == allbtn [i].transform.gameObject.GetComponentInChildren<Text> ().text) {
+	if (ball.transform.GetComponent<Image> ().sprite.name == allbtn [i].GetComponentInChildren<Text> ().text) {
 	ischkiscard1 = true;
 	counter = 0;
 	AnsNumberForCard1.Remove(int.Parse (ball.transform.GetComponent<Image>().sprite.name));
@@ -919,7 +919,7 @@ for (int i = 0; i < allball.Count; i++) {
 	if (Card2) {
 	for (int i = 0; i < GameObject.Find("SceneManagerCard2").GetComponent<MainGameCard2Script>().allbtn.Length; i++) {
 	if (i != 12) {
-	if (ball.transform.GetComponent<Image> ().sprite.name == GameObject.Find("SceneManagerCard2").GetComponent<MainGameCard2Script>().allbtn [i].transform.gameObject.GetComponentInChildren<Text> ().text) {
+	if (ball.transform.GetComponent<Image> ().sprite.name == GameObject.Find("SceneManagerCard2").GetComponent<MainGameCard2Script>().allbtn [i].GetComponentInChildren<Text> ().text) {
 	GameObject rdobj = Instantiate (Resources.Load ("HighLightImg")) as GameObject;
 	rdobj.transform.SetParent (GameObject.Find("SceneManagerCard2").GetComponent<MainGameCard2Script>().allbtn [i].transform.parent);
 	rdobj.transform.localScale = new Vector3 (1f, 1f, 1f);
@@ -934,7 +934,7 @@ for (int i = 0; i < allball.Count; i++) {
 	if (Card3) {
 	for (int i = 0; i < GameObject.Find("SceneManagerCard3").GetComponent<MainGameCard3Script>().allbtn.Length; i++) {
 	if (i != 12) {
-	if (ball.transform.GetComponent<Image> ().sprite.name == GameObject.Find("SceneManagerCard3").GetComponent<MainGameCard3Script>().allbtn [i].transform.gameObject.GetComponentInChildren<Text> ().text) {
+	if (ball.transform.GetComponent<Image> ().sprite.name == GameObject.Find("SceneManagerCard3").GetComponent<MainGameCard3Script>().allbtn [i].GetComponentInChildren<Text> ().text) {
 	GameObject rdobj = Instantiate (Resources.Load ("HighLightImg")) as GameObject;
 	rdobj.transform.SetParent (GameObject.Find("SceneManagerCard3").GetComponent<MainGameCard3Script>().allbtn [i].transform.parent);
 	rdobj.transform.localScale = new Vector3 (1f, 1f, 1f);
@@ -949,7 +949,7 @@ for (int i = 0; i < allball.Count; i++) {
 	if (Card4) {
 	for (int i = 0; i < GameObject.Find("SceneManagerCard4").GetComponent<MainGameCard4Script>().allbtn.Length; i++) {
 	if (i != 12) {
-	if (ball.transform.GetComponent<Image> ().sprite.name == GameObject.Find("SceneManagerCard4").GetComponent<MainGameCard4Script>().allbtn [i].transform.gameObject.GetComponentInChildren<Text> ().text) {
+	if (ball.transform.GetComponent<Image> ().sprite.name == GameObject.Find("SceneManagerCard4").GetComponent<MainGameCard4Script>().allbtn [i].GetComponentInChildren<Text> ().text) {
 	GameObject rdobj = Instantiate (Resources.Load ("HighLightImg")) as GameObject;
 	rdobj.transform.SetParent (GameObject.Find("SceneManagerCard4").GetComponent<MainGameCard4Script>().allbtn [i].transform.parent);
 	rdobj.transform.localScale = new Vector3 (1f, 1f, 1f);

@@ -94,11 +94,11 @@ public class MainGameCard2Script : MonoBehaviour
                 GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().AS1.clip=GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().CurrectAS;
                 GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().AS1.Play();
 
-                 GameObject starparty = (GameObject)Instantiate(Resources.Load("starclickParty")) as GameObject;
+                 GameObject starparty = Instantiate(Resources.Load("starclickParty")) as GameObject;
                  starparty.transform.position = EventSystem.current.currentSelectedGameObject.transform.position;
                  Destroy(starparty, 0.5f);
 
-                GameObject rdimg = (GameObject)Instantiate(Resources.Load("rdimg")) as GameObject;
+                GameObject rdimg = Instantiate(Resources.Load("rdimg")) as GameObject;
                 rdimg.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
                 rdimg.transform.GetComponent<RectTransform>().anchoredPosition=Vector3.zero;
                 // After SetAsFirstSibling the new marker is child 0, which pushes the number Text

@@ -110,7 +110,7 @@ public class MainGameCard4Script : MonoBehaviour
                 GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().AS1.clip = GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().CurrectAS;
                 GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().AS1.Play();
 
-                GameObject obj = (GameObject)Instantiate(Resources.Load("starclickParty")) as GameObject;
+                GameObject obj = Instantiate(Resources.Load("starclickParty")) as GameObject;
                 obj.transform.position = EventSystem.current.currentSelectedGameObject.transform.position;
                 Destroy(obj, 0.5f);
 

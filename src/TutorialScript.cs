@@ -69,7 +69,7 @@ public class TutorialScript : MonoBehaviour {
         GameObject.Find("SoundManager").GetComponent<SoundManagerScript>().AS1.Play();
 
 
-        GameObject Particle = (GameObject)Instantiate(Resources.Load("starclickParty")) as GameObject;
+        GameObject Particle = Instantiate(Resources.Load("starclickParty")) as GameObject;
         // currentSelectedGameObject is the button the player just clicked, so the effect appears
         // on that number.
         Particle.transform.position = EventSystem.current.currentSelectedGameObject.transform.position;
@@ -77,7 +77,7 @@ public class TutorialScript : MonoBehaviour {
         // second.
         Destroy(Particle, 0.5f);
 
-        GameObject mark = Instantiate((GameObject)Resources.Load("rdimg")) as GameObject;
+        GameObject mark = Instantiate(Resources.Load("rdimg")) as GameObject;
         mark.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
         mark.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
         // Making the marker the first child draws it behind the button's label and other children.
@@ -107,11 +107,11 @@ public class TutorialScript : MonoBehaviour {
         GameObject.Find("SoundManager").GetComponent<SoundManagerScript>().AS1.Play();
 
 
-        GameObject Particle = (GameObject)Instantiate(Resources.Load("starclickParty")) as GameObject;
+        GameObject Particle = Instantiate(Resources.Load("starclickParty")) as GameObject;
         Particle.transform.position = EventSystem.current.currentSelectedGameObject.transform.position;
         Destroy(Particle, 0.5f);
 
-        GameObject mark = Instantiate((GameObject)Resources.Load("rdimg")) as GameObject;
+        GameObject mark = Instantiate(Resources.Load("rdimg")) as GameObject;
         mark.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
         mark.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
         mark.transform.SetAsFirstSibling();
@@ -138,11 +138,11 @@ public class TutorialScript : MonoBehaviour {
         GameObject.Find("SoundManager").GetComponent<SoundManagerScript>().AS1.Play();
 
 
-        GameObject Particle = (GameObject)Instantiate(Resources.Load("starclickParty")) as GameObject;
+        GameObject Particle = Instantiate(Resources.Load("starclickParty")) as GameObject;
         Particle.transform.position = EventSystem.current.currentSelectedGameObject.transform.position;
         Destroy(Particle, 0.5f);
 
-        GameObject mark = Instantiate((GameObject)Resources.Load("rdimg")) as GameObject;
+        GameObject mark = Instantiate(Resources.Load("rdimg")) as GameObject;
         mark.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
         mark.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
         mark.transform.SetAsFirstSibling();
@@ -174,7 +174,7 @@ public class TutorialScript : MonoBehaviour {
         GameObject.Find("SoundManager").GetComponent<SoundManagerScript>().AS1.Play();
 
 
-        GameObject Particle = (GameObject)Instantiate(Resources.Load("starclickParty")) as GameObject;
+        GameObject Particle = Instantiate(Resources.Load("starclickParty")) as GameObject;
         Particle.transform.position = EventSystem.current.currentSelectedGameObject.transform.position;
         Destroy(Particle, 0.5f);
 
@@ -193,11 +193,11 @@ public class TutorialScript : MonoBehaviour {
         GameObject.Find("SoundManager").GetComponent<SoundManagerScript>().AS1.Play();
 
 
-        GameObject Particle = (GameObject)Instantiate(Resources.Load("starclickParty")) as GameObject;
+        GameObject Particle = Instantiate(Resources.Load("starclickParty")) as GameObject;
         Particle.transform.position = EventSystem.current.currentSelectedGameObject.transform.position;
         Destroy(Particle, 0.5f);
 
-        GameObject mark = Instantiate((GameObject)Resources.Load("rdimg")) as GameObject;
+        GameObject mark = Instantiate(Resources.Load("rdimg")) as GameObject;
         mark.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
         mark.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
         mark.transform.SetAsFirstSibling();
