@@ -238,7 +238,6 @@ public class MainGameCard3Script : MonoBehaviour
                 img.transform.SetAsFirstSibling();
 
 
-                ////bingodaubingdone
                 GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().ansnamelist3.Remove(EventSystem.current.currentSelectedGameObject.transform.GetChild(2).GetComponent<Text>().text);
 
                 GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().TotalDaubsCount = GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().TotalDaubsCount + 1;
@@ -265,8 +264,8 @@ public class MainGameCard3Script : MonoBehaviour
                     GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().singlecoin = GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().singlecoin + 1;
                 }
 
-                // The InstantWin object is not placed in the code shown here. It is recognised
-                // only by its clone name.
+                // The InstantWin object is placed by MainGameCard1Script.SeekBtnClick. It is
+                // recognised only by its clone name.
                 if (EventSystem.current.currentSelectedGameObject.transform.GetChild(1).gameObject.name == "InstantWin(Clone)")
                 {
                  // Instant win ends the round for card 3 at once, whatever patterns are daubed.

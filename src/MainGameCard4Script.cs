@@ -39,8 +39,8 @@ public class MainGameCard4Script : MonoBehaviour
     public void SetNoOnButton()
     {
 
-        // Index i-1 holds the number i, so the list holds 1 to 75. Line 52 overwrites used entries
-        // with zero instead of removing them, so the indexes stay aligned with the numbers.
+        // Index i-1 holds the number i, so the list holds 1 to 75. The draw below overwrites used
+        // entries with zero instead of removing them, so the indexes stay aligned with the numbers.
         for (int i = 1; i < 76; i++)
         {
             rownolist.Add(i);
@@ -70,9 +70,9 @@ public class MainGameCard4Script : MonoBehaviour
                 j++;
             }
         }
-        // Index 12 is the sixth of the five-by-five numbers added, the middle of the middle
+        // Index 12 is the thirteenth of the five-by-five numbers added, the middle of the middle
         // column. Its number is dropped from the shared answer list, which then holds 24 numbers.
-        // Line 52 has already zeroed that number in rownolist, so it is not drawn again.
+        // The draw has already zeroed that number in rownolist, so it is not drawn again.
         GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().ListAnsForAllButton4.RemoveAt(12);
         coinboxint4 = UnityEngine.Random.Range(0, allbtn.Length);
         // The coin box is never placed on index 12, the same square whose number was dropped from
@@ -116,7 +116,7 @@ public class MainGameCard4Script : MonoBehaviour
 
 
                 // The mark image is inserted as first sibling, which pushes the label from index 0
-                // to index 1. That is why the removal on line 92 reads GetChild(1).
+                // to index 1. That is why the removal below reads GetChild(1).
                 GameObject go = Instantiate(Resources.Load("rdimg") as GameObject);
                 go.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
                 go.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
@@ -176,8 +176,8 @@ public class MainGameCard4Script : MonoBehaviour
 
 
                 // After this insert, the square's children are ordered mark image, bonus object,
-                // label. So line 137 reads the label at index 2, and lines 144 to 161 read the
-                // bonus at index 1.
+                // label. So the removal reads the label at index 2, and the bonus checks read
+                // the bonus at index 1.
                 GameObject go = Instantiate(Resources.Load("rdimg") as GameObject);
                 go.transform.SetParent(EventSystem.current.currentSelectedGameObject.transform);
                 go.transform.GetComponent<RectTransform>().anchoredPosition = Vector3.zero;
@@ -208,7 +208,7 @@ public class MainGameCard4Script : MonoBehaviour
                     GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().zx = 1;
                     GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().instantclickcount++;
                     // An instant win reports this card, number 4, as the winner right away, after
-                    // the pattern check on line 142 has already run.
+                    // the pattern check above has already run.
                     GameObject.Find("SceneManagerCard1").GetComponent<MainGameCard1Script>().GameAreWin(4);
                 }
                 // Destroy takes effect at the end of the frame, so the bonus object is still child
