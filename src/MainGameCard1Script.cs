@@ -973,9 +973,9 @@ rnd = 0;
 	/// box or instant-win overlay in front.
 	/// </summary>
 	public void BtnCLickEvent(int index){
-int clickbtn = EventSystem.current.currentSelectedGameObject.transform.childCount;
+int childcount = EventSystem.current.currentSelectedGameObject.transform.childCount;
 
-if (clickbtn == 1) {
+if (childcount == 1) {
 // A daub counts only if that number has been drawn and not yet used on this card.
 if (ansnamelist.Contains (EventSystem.current.currentSelectedGameObject.transform.GetChild (0).GetComponent<Text> ().text)) {
 
@@ -1031,7 +1031,7 @@ wrongimg.transform.SetAsFirstSibling ();
 Destroy (wrongimg, 0.15f);
 					}
 				}
-} else if (clickbtn == 2) {
+} else if (childcount == 2) {
 	// With an overlay at index 0 the text is child 1. Once the mark is put first, the overlay is
 	// child 1 and the text is child 2, which explains the indexes in the lines below.
 	if (ansnamelist.Contains (EventSystem.current.currentSelectedGameObject.transform.GetChild (1).GetComponent<Text> ().text)) {
