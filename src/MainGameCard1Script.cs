@@ -98,7 +98,7 @@ public class MainGameCard1Script : MonoBehaviour {
 
 	public List <int> btnfalse = new List<int>();
 
-	private int ncount = 5;
+	private int readycount = 5;
 
 	public int AddMoreBallCount = 0;
 
@@ -168,7 +168,7 @@ public class MainGameCard1Script : MonoBehaviour {
 	private int losecount = 0;
 
 	private int animatedballcount = 0;
-	private int counter = 0;
+	private int misscount = 0;
 	private bool isdummycreate = false;
 
 	public Sprite 	pwsp1;
@@ -302,19 +302,19 @@ public class MainGameCard1Script : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Counts down from ncount (5) to 0, one step roughly every 0.95 s, by restarting itself; the
-	/// sprite for a step is set only after its sound has played. The ball timer in Update waits for
-	/// istart, which is set only after the final "go" step.
+	/// Counts down from readycount (5) to 0, one step roughly every 0.95 s, by restarting itself;
+	/// the sprite for a step is set only after its sound has played. The ball timer in Update waits
+	/// for istart, which is set only after the final "go" step.
 	/// </summary>
 	IEnumerator WaitReadyTOStart(){
 	RDTS.gameObject.SetActive (true);
-	AS.clip = noforready [ncount];
+	AS.clip = noforready [readycount];
 	AS.Play ();
 	yield return new WaitForSeconds (0.95f);
-	StatNoImg.GetComponent<Image> ().sprite = NoImg1[ncount];
+	StatNoImg.GetComponent<Image> ().sprite = NoImg1[readycount];
 	StatNoImg.GetComponent<Image> ().SetNativeSize ();
-	if (ncount>0) {
-		ncount--;
+	if (readycount>0) {
+		readycount--;
 		StartCoroutine (WaitReadyTOStart ());
 		} else {
 		StartCoroutine (WAitFalReadytoStart ());
@@ -804,10 +804,10 @@ allball [animatedballcount - 1].GetComponent<RectTransform> ().localScale = new 
 int rnd = 0;
 // After 3 draws in a row that missed card 1, the next ball is forced to a number still unmarked on
 // card 1 (AnsNumberForCard1). It is found by name in the remaining sprite and audio pools.
-if (counter == 3) {
+if (misscount == 3) {
 int dummyrnd = Random.Range (0, AnsNumberForCard1.Count);
 rnd = AnsNumberForCard1 [dummyrnd];
-counter = 0;
+misscount = 0;
 isdummycreate = true;
 } else {
 // A normal draw takes an index into ballsprite. NumberAudio is indexed in the same way, so the two
@@ -898,7 +898,7 @@ for (int i = 0; i < allball.Count; i++) {
 	if (i != 12) {
 	if (ball.transform.GetComponent<Image> ().sprite.name == allbtn [i].GetComponentInChildren<Text> ().text) {
 	ischkiscard1 = true;
-	counter = 0;
+	misscount = 0;
 	AnsNumberForCard1.Remove(int.Parse (ball.transform.GetComponent<Image>().sprite.name));
 	GameObject rdobj = Instantiate (Resources.Load ("HighLightImg")) as GameObject;
 	rdobj.transform.SetParent (allbtn [i].transform.parent);
@@ -910,7 +910,7 @@ for (int i = 0; i < allball.Count; i++) {
 
 	}
 	if (!ischkiscard1) {
-	counter = counter + 1;
+	misscount = misscount + 1;
 	}
 	}
 

@@ -38,7 +38,7 @@ public class SpinTimeManager : MonoBehaviour
    
     public float reducer;
     public float multiplier;
-    bool round1=false;
+    bool isSlowing=false;
     public bool isStoped;
     public bool IsStar;
     public GameObject SpinnerObj;
@@ -94,15 +94,15 @@ public class SpinTimeManager : MonoBehaviour
                 isStoped = true;
                 soundcount = 0;
             }
-            if (multiplier < 20 && round1 == false)
+            if (multiplier < 20 && isSlowing == false)
             {
                 multiplier += .1f;
             }
             else
             {
-                round1 = true;
+                isSlowing = true;
             }
-            if (round1 == true && multiplier > 0)
+            if (isSlowing == true && multiplier > 0)
             {
                 multiplier -= reducer;
             }
@@ -135,7 +135,7 @@ public class SpinTimeManager : MonoBehaviour
             // A random slowdown between 0.1 and 0.5 per step decides where the wheel lands; a
             // smaller value spins longer.
             reducer = UnityEngine.Random.Range(.1f, .5f);
-            round1 = false;
+            isSlowing = false;
             isStoped = false;
             IsStar = true;
         }
@@ -151,7 +151,7 @@ public class SpinTimeManager : MonoBehaviour
                 SoundManagerScript.Instance.AS1.Play();           
                 multiplier = 1;
                 reducer = UnityEngine.Random.Range(.1f, .5f);
-                round1 = false;
+                isSlowing = false;
                 isStoped = false;
                 IsStar = true;
             }
