@@ -38,20 +38,20 @@ public class Purchaser : MonoBehaviour, IStoreListener
         {
             return;
         }
-        var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
-        builder.AddProduct(productcoin1, ProductType.Consumable);
-        builder.AddProduct(productcoin2, ProductType.Consumable);
-        builder.AddProduct(productcoin3, ProductType.Consumable);
-        builder.AddProduct(productcoin4, ProductType.Consumable);
-        builder.AddProduct(productcoin5, ProductType.Consumable);
-        builder.AddProduct(productcoin6, ProductType.Consumable);
-        builder.AddProduct(productcard1, ProductType.Consumable);
-        builder.AddProduct(productcard2, ProductType.Consumable);
-        builder.AddProduct(productcard3, ProductType.Consumable);
-        builder.AddProduct(productcard4, ProductType.Consumable);
-        builder.AddProduct(productcard5, ProductType.Consumable);
-        builder.AddProduct(productcard6, ProductType.Consumable);
-        UnityPurchasing.Initialize(this, builder);
+        var a = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+        a.AddProduct(productcoin1, ProductType.Consumable);
+        a.AddProduct(productcoin2, ProductType.Consumable);
+        a.AddProduct(productcoin3, ProductType.Consumable);
+        a.AddProduct(productcoin4, ProductType.Consumable);
+        a.AddProduct(productcoin5, ProductType.Consumable);
+        a.AddProduct(productcoin6, ProductType.Consumable);
+        a.AddProduct(productcard1, ProductType.Consumable);
+        a.AddProduct(productcard2, ProductType.Consumable);
+        a.AddProduct(productcard3, ProductType.Consumable);
+        a.AddProduct(productcard4, ProductType.Consumable);
+        a.AddProduct(productcard5, ProductType.Consumable);
+        a.AddProduct(productcard6, ProductType.Consumable);
+        UnityPurchasing.Initialize(this, a);
     }
     private bool IsInitialized()
     {
@@ -137,8 +137,8 @@ public class Purchaser : MonoBehaviour, IStoreListener
             if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.OSXPlayer)
             {
                 Debug.Log("RestorePurchases started ...");
-                var apple = m_StoreExtensionProvider.GetExtension<IAppleExtensions>();
-                apple.RestoreTransactions((result) => { Debug.Log("RestorePurchases continuing: " + result + ". If no further messages, no purchases available to restore."); });
+                var a = m_StoreExtensionProvider.GetExtension<IAppleExtensions>();
+                a.RestoreTransactions((result) => { Debug.Log("RestorePurchases continuing: " + result + ". If no further messages, no purchases available to restore."); });
             }
             else
             {
